@@ -97,16 +97,19 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void LeavingAStopMarkerCancelsTheHold ()
+	public void LeavingEitherStopMarkerCancelsTheHold ()
 	{
 		StartLevel (1, 1);
-		Player.Park (Player.Goals.pickPointArray [0]);
-		Run (1.5f);
-		Assert.Equal (60, Scenes.Game.timeSlider.value);
-		Player.Leave ();
-		Host.Frame (0.02f);
-		Assert.False (Scenes.Game.timeSlider.gameObject.activeSelf);
-		Assert.Equal (100, Scenes.Game.timeSlider.value);
+		var trigger = Player.Goals.pickPointArray [0];
+		for (int marker = 2; marker > 0; marker--) {
+			Player.Park (trigger);
+			Run (1.5f);
+			Assert.Equal (60, Scenes.Game.timeSlider.value);
+			Player.Car.SendMessage ("OnTriggerExit", trigger.transform.parent.GetChild (marker).GetComponent<Collider> ());
+			Host.Frame (0.02f);
+			Assert.False (Scenes.Game.timeSlider.gameObject.activeSelf);
+			Assert.Equal (100, Scenes.Game.timeSlider.value);
+		}
 		Run (5);
 		Assert.Equal (0, Player.Goals.objectiveDone);
 	}
