@@ -54,7 +54,6 @@ public static class Player
 	/// <summary>Plays every objective of the level just started, and waits for the result screen.</summary>
 	public static void PlayLevel ()
 	{
-		parked = null;
 		while (!Goals.isAllObjectivesDone) Step ();
 		RunUntil (() => Scenes.Current == "GameOverScene");
 		Host.Frame (0.02f);
