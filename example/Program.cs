@@ -68,9 +68,7 @@ public static class Program
 		// The vehicle is chosen in a menu outside this code.
 		PlayerPrefs.SetInt ("OffroadVehicleID", int.Parse (args [0]));
 		Scenes.Install ();
-		Application.LoadLevel ("LevelSelection");
-		Host.Frame (0.02f);
-		Host.Frame (0.02f);
+		Scenes.Open ("LevelSelection");
 		Scenes.Menu.OnSelect ();
 		for (int played = 1; ; played++) {
 			Player.RunUntil (() => Scenes.Current == "GamePlayOffroadTaxi");

@@ -28,6 +28,14 @@ public static class Scenes
 		Host.BuildScene = Build;
 	}
 
+	/// <summary>Loads a scene, then runs the frame that builds it and the one that starts its scripts.</summary>
+	public static void Open (string scene)
+	{
+		Application.LoadLevel (scene);
+		Host.Frame (0.02f);
+		Host.Frame (0.02f);
+	}
+
 	static void Build (string name)
 	{
 		Current = name;

@@ -24,19 +24,11 @@ public abstract class GameTest
 		Scenes.Install ();
 	}
 
-	/// <summary>Loads a scene and runs the frame that starts its scripts.</summary>
-	protected static void Open (string scene)
-	{
-		Application.LoadLevel (scene);
-		Host.Frame (0.02f);
-		Host.Frame (0.02f);
-	}
-
 	protected static void StartLevel (int level, int vehicle)
 	{
 		PlayerPrefs.SetInt ("LevelID", level);
 		PlayerPrefs.SetInt ("OffroadVehicleID", vehicle);
-		Open ("GamePlayOffroadTaxi");
+		Scenes.Open ("GamePlayOffroadTaxi");
 	}
 
 	protected static void Run (float seconds)

@@ -10,7 +10,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void FirstRunOpensLevelOneOnly ()
 	{
-		Open ("LevelSelection");
+		Scenes.Open ("LevelSelection");
 		Assert.Equal (1, PlayerPrefs.GetInt ("UnlockedLevel"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("LevelID"));
 		Assert.False (Locked (1));
@@ -23,7 +23,7 @@ public class MenuTests : GameTest
 	public void UnlockedLevelsOpenAndTheHighestIsChosen ()
 	{
 		PlayerPrefs.SetInt ("UnlockedLevel", 3);
-		Open ("LevelSelection");
+		Scenes.Open ("LevelSelection");
 		Assert.All (new[] { 1, 2, 3 }, level => Assert.False (Locked (level)));
 		Assert.True (Locked (4));
 		Assert.Equal (3, PlayerPrefs.GetInt ("LevelID"));
@@ -34,7 +34,7 @@ public class MenuTests : GameTest
 	public void ChoosingALevelAndALockedOne ()
 	{
 		PlayerPrefs.SetInt ("UnlockedLevel", 3);
-		Open ("LevelSelection");
+		Scenes.Open ("LevelSelection");
 		var menu = Scenes.Menu;
 		menu.SelectLevel (GameObject.Find ("2").GetComponent<Button> ());
 		Assert.Equal (2, PlayerPrefs.GetInt ("LevelID"));
@@ -53,14 +53,14 @@ public class MenuTests : GameTest
 	public void SelectStartsTheGameAndBackGoesToTheMainMenu ()
 	{
 		PlayerPrefs.SetInt ("OffroadVehicleID", 1);
-		Open ("LevelSelection");
+		Scenes.Open ("LevelSelection");
 		Scenes.Menu.OnSelect ();
 		Assert.True (Scenes.Menu.loadImage.activeSelf);
 		Assert.Contains ("ads: interstitial", log.ToString ());
 		Host.Frame (0.02f);
 		Assert.Equal ("GamePlayOffroadTaxi", Scenes.Current);
 
-		Open ("LevelSelection");
+		Scenes.Open ("LevelSelection");
 		Scenes.Menu.OnBack ();
 		Host.Frame (0.02f);
 		Assert.Equal ("MainMenuScene", Scenes.Current);
@@ -69,7 +69,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void PromotionIconsClickAndAskForTheirLinks ()
 	{
-		Open ("LevelSelection");
+		Scenes.Open ("LevelSelection");
 		TakeLog ();
 		Scenes.Menu.InGameIcon1 ();
 		Scenes.Menu.InGameIcon2 ();

@@ -10,7 +10,7 @@ public class ResultTests : GameTest
 		PlayerPrefs.SetString ("GameOver", result);
 		PlayerPrefs.SetInt ("LevelID", level);
 		PlayerPrefs.SetInt ("UnlockedLevel", unlocked);
-		Open ("GameOverScene");
+		Scenes.Open ("GameOverScene");
 	}
 
 	[Fact]
