@@ -13,7 +13,6 @@ public class GameplayController2 : MonoBehaviour {
 	public GameObject directionalArrow;
 	public Slider timeSlider;
 	private int levelno;
-	private LevelStatus levelStausObject;
 	public GameObject[] parking_spots;
 	public GameObject[] pick_passangers;
 	public GameObject[] drop_passangers;
